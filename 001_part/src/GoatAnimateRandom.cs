@@ -15,19 +15,19 @@ public class GoatAnimateRandom : UnityEngine.MonoBehaviour
 		{
 			RamAttack();
 		}
-		if ((ran == 2))
+		else if ((ran == 2))
 		{
 			IdleEat();
 		}
-		if ((ran == 3))
+		else if ((ran == 3))
 		{
 			IdleBreath();
 		}
-		if ((ran == 4))
+		else if ((ran == 4))
 		{
 			Angry1();
 		}
-		if ((ran == 5))
+		else if ((ran == 5))
 		{
 			Angry2();
 		}
