@@ -33,6 +33,7 @@ public static class Program
         var p = new GameObject("Player") { tag = "Player" };
         p.AddComponent<Collider>();
         p.AddComponent<Points>();
+        p.AddComponent<PlayServiceAchievements>();
         var g = new GameObject("Game");
         g.AddComponent<Pause>().Player = p.transform;
         g.AddComponent<Timer>().timer = 60;

@@ -34,6 +34,12 @@ public class GooglePlayManager
         Console.WriteLine("Google Play: " + board + " score " + score + " submitted");
     }
 
+    public void reportAchievement(string name)
+    {
+        if (!achievements.Contains(name))
+            achievements.Add(name);
+    }
+
     public void showLeaderBoardsUI()
     {
         Console.WriteLine("Google Play leaderboards: " + string.Join(", ", scores.Select(p => p.Key + " " + p.Value)));

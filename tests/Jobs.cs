@@ -115,6 +115,21 @@ public class Jobs
     }
 
     [Fact]
+    public void MilestonesUnlockAchievements()
+    {
+        Run("click 10 1000");
+        var o = "";
+        for (int i = 0; i < 10; i++)
+            o += Run("hit Player BumperCar");
+        Assert.DoesNotContain("has no receiver", o);
+        Run("key Escape");
+        Run("click 620 560");
+        o = Run("click 1730 940");
+        Assert.Contains("achievement_crash_bumper_cars", o);
+        Assert.Contains("achievement_1000_points", o);
+    }
+
+    [Fact]
     public void GoatsPlayClips()
     {
         Run("click 10 1000");
