@@ -72,8 +72,8 @@ public static class Program
             case "hit":
                 input = () =>
                 {
-                    var o = new GameObject(a[2]) { tag = a[2] };
-                    Engine.Message(GameObject.Find(a[1]), "OnControllerColliderHit", new ControllerColliderHit { collider = o.AddComponent<Collider>() });
+                    var o = GameObject.Find(a[2]) ?? new GameObject(a[2]) { tag = a[2] };
+                    Engine.Message(GameObject.Find(a[1]), "OnControllerColliderHit", new ControllerColliderHit { collider = o.GetComponent<Collider>() ?? o.AddComponent<Collider>() });
                 };
                 break;
             case "enter":

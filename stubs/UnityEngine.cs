@@ -34,7 +34,9 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
+            Engine.making = true;
             var c = new T { gameObject = this };
+            Engine.making = false;
             components.Add(c);
             return c;
         }
@@ -206,6 +208,8 @@ namespace UnityEngine
 
         static Dictionary<string, int> Read()
         {
+            if (Engine.making)
+                throw new Exception("PlayerPrefs is not allowed to be called from a MonoBehaviour constructor or field initializer");
             if (!File.Exists(file))
                 return new Dictionary<string, int>();
             return File.ReadLines(file).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]));
@@ -251,6 +255,7 @@ namespace UnityEngine
         public static List<GameObject> objects = new List<GameObject>();
         public static (string name, Action build)[] levels;
         public static int? next;
+        public static bool making;
         public static (float x, float y)? click;
         public static KeyCode? key;
         public static List<string> drawn = new List<string>();

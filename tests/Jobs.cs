@@ -93,6 +93,7 @@ public class Jobs
     {
         Run("click 10 1000");
         Assert.Contains("scene: Player Game Goat WildGoat Car Crusher PauseButton Ton", Run("hit Player Ton"));
+        Run("hit Player Ton");
         var o = Run("wait 1");
         Assert.Contains("\"Score: 20\"", o);
         Assert.DoesNotContain("Ton", o);
@@ -101,7 +102,7 @@ public class Jobs
         Assert.DoesNotContain("BumperCar", o);
         Assert.Contains("\"Roof Climb 1/5!!\"", Run("hit Player CarRoof"));
         Assert.DoesNotContain("Roof Climb", Run("wait 5"));
-        Restart();
+        Assert.Contains("leaderboard_high_score score 220 submitted", Restart());
         Run("click 10 1000");
         Assert.Contains("\"Highscore: 220\"", Run("wait 61"));
     }

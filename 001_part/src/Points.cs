@@ -47,6 +47,7 @@ public class Points : MonoBehaviour {
         if (hit.gameObject.tag == "Ton")
         {
             h = h + 20;
+            hit.gameObject.tag = "Untagged";
             yield return new WaitForSeconds(1);
             Destroy(hit.collider.gameObject);
         }

@@ -5,16 +5,16 @@ public class PlayServiceGoat : MonoBehaviour {
 	const string LEADERBOARD_ID = "YOUR_LEADERBOARD_ID";
 	public GUIStyle texture, texture2;
 		/// <summary>
-		/// Read once when the component is created, so later high scores are not seen here; a
-		/// missing "HighScore" key gives 0.
+		/// Read once at Start, so later high scores are not seen here; a missing "HighScore" key
+		/// gives 0.
 		/// </summary>
-		int score = PlayerPrefs.GetInt ("HighScore");
+		int score;
 
 
 
 
 	void Start () {
-
+		score = PlayerPrefs.GetInt ("HighScore");
 				
 
 		if(GooglePlayConnection.state == GPConnectionState.STATE_CONNECTED) {			
