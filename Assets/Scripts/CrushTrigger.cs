@@ -14,9 +14,9 @@ public class CrushTrigger : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnControllerColliderHit(UnityEngine.ControllerColliderHit hit)
 	{
-		if ((hit.gameObject.tag == "Player"))
+		if (hit.gameObject.tag == "Player")
 		{
-			UnityEngine.MonoBehaviour.print("YES");
+			print("YES");
 		}
 	}
 

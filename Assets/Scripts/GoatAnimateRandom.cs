@@ -11,23 +11,23 @@ public class GoatAnimateRandom : UnityEngine.MonoBehaviour
 	{
 		// Integer Range excludes its maximum, so this picks 1 to 5, one per state.
 		ran = UnityEngine.Random.Range(1, 6);
-		if ((ran == 1))
+		if (ran == 1)
 		{
 			RamAttack();
 		}
-		else if ((ran == 2))
+		else if (ran == 2)
 		{
 			IdleEat();
 		}
-		else if ((ran == 3))
+		else if (ran == 3)
 		{
 			IdleBreath();
 		}
-		else if ((ran == 4))
+		else if (ran == 4)
 		{
 			Angry1();
 		}
-		else if ((ran == 5))
+		else if (ran == 5)
 		{
 			Angry2();
 		}
@@ -39,21 +39,21 @@ public class GoatAnimateRandom : UnityEngine.MonoBehaviour
 		this.animation.Play("ramAttack");
 		// Range 1 to 4 covers the four other states, so a state never follows itself.
 		ran = UnityEngine.Random.Range(1, 5);
-		if ((ran == 1))
+		if (ran == 1)
 		{
 			// The delay sets how long this clip plays: 1.16 s after ramAttack, 13.8 s after
 			// idleEat, 2 s otherwise.
 			Invoke("IdleEat", 1.16f);
 		}
-		if ((ran == 2))
+		if (ran == 2)
 		{
 			Invoke("IdleBreath", 1.16f);
 		}
-		if ((ran == 3))
+		if (ran == 3)
 		{
 			Invoke("Angry1", 1.16f);
 		}
-		if ((ran == 4))
+		if (ran == 4)
 		{
 			Invoke("Angry2", 1.16f);
 		}
@@ -63,19 +63,19 @@ public class GoatAnimateRandom : UnityEngine.MonoBehaviour
 	{
 		this.animation.Play("idleEat");
 		ran = UnityEngine.Random.Range(1, 5);
-		if ((ran == 1))
+		if (ran == 1)
 		{
 			Invoke("RamAttack", 13.8f);
 		}
-		if ((ran == 2))
+		if (ran == 2)
 		{
 			Invoke("IdleBreath", 13.8f);
 		}
-		if ((ran == 3))
+		if (ran == 3)
 		{
 			Invoke("Angry1", 13.8f);
 		}
-		if ((ran == 4))
+		if (ran == 4)
 		{
 			Invoke("Angry2", 13.8f);
 		}
@@ -85,19 +85,19 @@ public class GoatAnimateRandom : UnityEngine.MonoBehaviour
 	{
 		this.animation.Play("idleBreathe");
 		ran = UnityEngine.Random.Range(1, 5);
-		if ((ran == 1))
+		if (ran == 1)
 		{
 			Invoke("RamAttack", 2);
 		}
-		if ((ran == 2))
+		if (ran == 2)
 		{
 			Invoke("IdleEat", 2);
 		}
-		if ((ran == 3))
+		if (ran == 3)
 		{
 			Invoke("Angry1", 2);
 		}
-		if ((ran == 4))
+		if (ran == 4)
 		{
 			Invoke("Angry2", 2);
 		}
@@ -107,19 +107,19 @@ public class GoatAnimateRandom : UnityEngine.MonoBehaviour
 	{
 		this.animation.Play("angry1");
 		ran = UnityEngine.Random.Range(1, 5);
-		if ((ran == 1))
+		if (ran == 1)
 		{
 			Invoke("RamAttack", 2);
 		}
-		if ((ran == 2))
+		if (ran == 2)
 		{
 			Invoke("IdleEat", 2);
 		}
-		if ((ran == 3))
+		if (ran == 3)
 		{
 			Invoke("IdleBreath", 2);
 		}
-		if ((ran == 4))
+		if (ran == 4)
 		{
 			Invoke("Angry2", 2);
 		}
@@ -129,19 +129,19 @@ public class GoatAnimateRandom : UnityEngine.MonoBehaviour
 	{
 		this.animation.Play("angry2");
 		ran = UnityEngine.Random.Range(1, 5);
-		if ((ran == 1))
+		if (ran == 1)
 		{
 			Invoke("RamAttack", 2);
 		}
-		if ((ran == 2))
+		if (ran == 2)
 		{
 			Invoke("IdleEat", 2);
 		}
-		if ((ran == 3))
+		if (ran == 3)
 		{
 			Invoke("IdleBreath", 2);
 		}
-		if ((ran == 4))
+		if (ran == 4)
 		{
 			Invoke("Angry1", 2);
 		}

@@ -7,7 +7,7 @@ public class GoatConnect : UnityEngine.MonoBehaviour
 
 	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
-		if ((other.tag == "Player"))
+		if (other.tag == "Player")
 		{
 			other.transform.parent = this.gameObject.transform;
 		}
