@@ -32,7 +32,7 @@ public class Timer : MonoBehaviour {
     void OnGUI ()
     {
         if (Time.timeScale == 1)
-            GUI.Label(new Rect(Screen.width * 0.5f, Screen.height * 0.1f, Screen.width, Screen.height), "" + timer.ToString("0"), style);
+            GUI.Label(new Rect(Screen.width * 0.5f, Screen.height * 0.1f, Screen.width, Screen.height), timer.ToString("0"), style);
 
     }
 }
